@@ -72,7 +72,6 @@ namespace System.Windows
 
     public enum VerticalAlignment
     {
-        Top,
         Center
     }
 
@@ -146,7 +145,6 @@ namespace System.Windows.Controls
 {
     public enum Orientation
     {
-        Vertical,
         Horizontal
     }
 
