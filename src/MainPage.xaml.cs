@@ -13,7 +13,7 @@ namespace Image_SizeBinding_TemplateSelector {
 		SampleViewModel sampleVM2 = new SampleViewModel();
 
 		public MainPage() {
-			InitializeComponent();;
+			InitializeComponent();
 			this.SizeBindingTree.DataContext = sampleVM1;
 			
 			this.TemplateSelectorTree.DataContext = sampleVM2;
