@@ -30,14 +30,14 @@ namespace Image_SizeBinding_TemplateSelector
         /// One shared instance, so entities created in quick succession keep drawing from a single
         /// sequence.
         /// </summary>
-        static Random r = new Random();
+        static Random random = new Random();
 
         public Entity(string name)
         {
             this.Name = name;
 
             // Next(1,3) returns 1 or 2, so the picture is always "/1.png" or "/2.png".
-            this.PictureName = "/" + r.Next(1,3).ToString() + ".png";
+            this.PictureName = "/" + random.Next(1,3).ToString() + ".png";
 
             // "/1.png" is 16x16 and "/2.png" is 32x32. The fields are set directly, so no change
             // is raised here.
