@@ -17,8 +17,7 @@ namespace Image_SizeBinding_TemplateSelector
         {
 			// populate data sources
 
-            Entity e1 = new Entity("1");
-            this.Add(e1);
+            this.Add(new Entity("1"));
         }
 
         /// <summary>
